@@ -182,10 +182,7 @@ namespace RDVRTool
                 string strTemp = strSrc;
 
                 strSrc = strSrc.Substring(0, textIPA.SelectionStart) + inKeyChar;
-                if (textIPA.SelectionLength > 1 && textIPA.SelectionLength != textIPA.MaxLength)
-                {
-                    strSrc += strTemp.Remove(textIPA.SelectionStart + 1, textIPA.SelectionLength - 1);
-                }
+                strSrc += strTemp.Substring(textIPA.SelectionStart + textIPA.SelectionLength);
             }
             // Also catches an over-long result from the selection branch.
             if (strSrc.Length > textIPA.MaxLength)
