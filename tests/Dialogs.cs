@@ -50,6 +50,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// Default settings, but aimed at 127.0.0.1 and the given port.
+        /// </summary>
+        public static void AimSettingsAt(uint nPort)
+        {
+            ClearSettings();
+            RDVRTool.cRegistry reg = new RDVRTool.cRegistry();
+            reg.m_env.strTargetIPA = "127.0.0.1";
+            reg.m_env.nPort = nPort;
+            reg.WriteReg(RDVRTool.cRegistry.FLAG_MASK);
+        }
+
+        /// <summary>
+        /// A port of 127.0.0.1 that nothing listens on.
+        /// </summary>
+        public static uint ClosedPort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            uint nPort = (uint)((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return nPort;
+        }
+
+        /// <summary>
         /// Runs RDVRTool's Main in this process and closes its main window once shown; from then
         /// on RDVRTool is the entry assembly, as in the program itself. Returns the window's title.
         /// </summary>

@@ -5,12 +5,19 @@ using Xunit;
 
 namespace Tests
 {
-    public class MainFormTests
+    public class MainFormTests : IClassFixture<RServerFixture>
     {
+        private readonly RServerFixture m_server;
+
+        public MainFormTests(RServerFixture server)
+        {
+            m_server = server;
+        }
+
         [Fact]
         public void SetupOkStoresChosenValuesAndLanguage()
         {
-            Dialogs.ClearSettings();
+            Dialogs.AimSettingsAt(m_server.Port);
             using (MainForm main = new MainForm())
             {
                 object[] items = null;
@@ -40,32 +47,32 @@ namespace Tests
         [Fact]
         public void SetupCancelKeepsSettings()
         {
-            Dialogs.ClearSettings();
+            Dialogs.AimSettingsAt(m_server.Port);
             using (MainForm main = new MainForm())
             {
                 Dialogs.Answer<formSetup>(dlg =>
                 {
-                    dlg.textIPA.Text = "127.0.0.1";
+                    dlg.textIPA.Text = "10.0.0.1";
                     dlg.ValidateChildren();
                     dlg.btnCancel.PerformClick();
                 }, () => main.menuSetup.PerformClick());
 
-                Assert.Equal(cRegistry.DEF_TARGET_IPA, main.m_cRegistry.m_env.strTargetIPA);
+                Assert.Equal("127.0.0.1", main.m_cRegistry.m_env.strTargetIPA);
             }
-            Assert.Equal(cRegistry.DEF_TARGET_IPA, new cRegistry().m_env.strTargetIPA);
+            Assert.Equal("127.0.0.1", new cRegistry().m_env.strTargetIPA);
         }
 
         [Fact]
         public void ProgramStartsWithMainWindow()
         {
-            Dialogs.ClearSettings();
+            Dialogs.AimSettingsAt(m_server.Port);
             Assert.Equal("ASC970 Backup Operation Monitor", Dialogs.RunProgram());
         }
 
         [Fact]
         public void AboutShowsProductNameAndVersion()
         {
-            Dialogs.ClearSettings();
+            Dialogs.AimSettingsAt(m_server.Port);
             Dialogs.RunProgram();
             using (MainForm main = new MainForm())
             {
@@ -80,6 +87,88 @@ namespace Tests
                 Assert.Equal(main.wordDictionary[main.NO_PRODUCT_NAME], name);
                 Assert.Equal("v1.0.0", version);
             }
+        }
+    
+        [Fact]
+        public void MainWindowShowsUnitsRecordersStatusAndLog()
+        {
+            Dialogs.AimSettingsAt(m_server.Port);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Assert.Equal(2, main.comboUnit.Items.Count);
+                Assert.Equal("North server", main.labServerName.Text);
+                Assert.Equal(new[] { "1", "North gate", "192.0.2.101", "OK", "ACTIVE", "11" }, Row(main.listMain, 0));
+                Assert.Equal(2, main.listMain.Items.Count);
+                Assert.Equal(new[] { "11", "North backup", "192.0.2.111", "OK", "STANDBY" }, Row(main.listBackup, 0));
+                Assert.Equal(2, main.listLog.Items.Count);
+                Assert.Equal("South gate", main.listLog.Items[0].SubItems[2].Text);
+
+                main.comboUnit.SelectedIndex = 1;
+                Assert.Equal("South server", main.labServerName.Text);
+                Assert.Equal(new[] { "3", "South gate", "192.0.2.201", "NG", "STANDBY", "21" }, Row(main.listMain, 0));
+                Assert.Equal(2, main.listBackup.Items.Count);
+
+                Assert.False(main.grpLog.Visible);
+                main.menuLog.PerformClick();
+                Assert.True(main.grpLog.Visible);
+                Assert.Equal(1, new cRegistry().m_nLogVisible);
+            }
+        }
+
+        [Fact]
+        public void MainWindowReportsAFailedUpdate()
+        {
+            Dialogs.AimSettingsAt(Dialogs.ClosedPort());
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Assert.Equal("GetSwitchLog:GetRedundantCIF err", main.statusLabel.Text);
+                Assert.Equal(0, main.comboUnit.Items.Count);
+                Assert.Equal(0, main.listMain.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void MoreInfoAndBackupInfoShowTheSelectedRow()
+        {
+            Dialogs.AimSettingsAt(m_server.Port);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                main.listMain.Items[0].Selected = true;
+                main.listBackup.Items[0].Selected = true;
+
+                Dialogs.Answer<formMoreInfo>(dlg =>
+                {
+                    Assert.Equal(main.wordDictionary[32], dlg.Text);
+                    Assert.True(dlg.grpMainNDR.Visible);
+                    Assert.Equal("1", dlg.labMainID.Text);
+                    Assert.Equal("OK", dlg.labMainHealth.Text);
+                    Assert.Equal("11", dlg.labBackID.Text);
+                    dlg.btnCancel.PerformClick();
+                }, () => main.btnMoreInfo.PerformClick());
+
+                Dialogs.Answer<formMoreInfo>(dlg =>
+                {
+                    Assert.False(dlg.grpMainNDR.Visible);
+                    Assert.Equal("11", dlg.labBackID.Text);
+                    Assert.Equal("North backup", dlg.labBackName.Text);
+                    Assert.Equal(main.wordDictionary[41], dlg.labBackNowS.Text);
+                    dlg.btnCancel.PerformClick();
+                }, () => main.btnBackupInfo.PerformClick());
+            }
+        }
+
+        private static string[] Row(ListView list, int nIndex)
+        {
+            ListViewItem item = list.Items[nIndex];
+            string[] texts = new string[item.SubItems.Count];
+            for (int i = 0; i < texts.Length; i++)
+            {
+                texts[i] = item.SubItems[i].Text;
+            }
+            return texts;
         }
     }
 }

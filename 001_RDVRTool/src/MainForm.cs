@@ -17,6 +17,28 @@ namespace RDVRTool
         MENU_EXIT = 5,
         MENU_HELP = 6,
         MENU_ABOUT = 7,
+        MENU_VIEW = 8,
+        MENU_LOG = 9,
+        UNIT = 10,
+        SERVER_STATUS = 11,
+        SERVER_NAME = 12,
+        MAIN_STATUS = 13,
+        BACKUP_STATUS = 14,
+        AUTO_BACKUP = 15,
+        MAIN_RECORDERS = 16,
+        BACKUP_RECORDERS = 17,
+        SWITCHOVER_LOG = 18,
+        COL_ID = 19,
+        COL_NAME = 20,
+        COL_IPA = 21,
+        COL_HEALTH = 22,
+        COL_STATUS = 23,
+        COL_BACKUP_ID = 24,
+        COL_DATE = 25,
+        COL_MAIN = 26,
+        COL_BACKUP = 27,
+        MOREINFO = 28,
+        BACKUPINFO = 29,
         MOREINFO_TITLE = 32,
         SWITCHOVER_TITLE = 34,
         ACTIVE = 40,
@@ -40,6 +62,28 @@ namespace RDVRTool
             { WORDKEY.MENU_EXIT, new string[] { "E&xit", "退出(&X)" } },
             { WORDKEY.MENU_HELP, new string[] { "&Help", "帮助(&H)" } },
             { WORDKEY.MENU_ABOUT, new string[] { "&About...", "关于(&A)..." } },
+            { WORDKEY.MENU_VIEW, new string[] { "&View", "查看(&V)" } },
+            { WORDKEY.MENU_LOG, new string[] { "Switch-over &log", "切换日志(&L)" } },
+            { WORDKEY.UNIT, new string[] { "Unit:", "单元:" } },
+            { WORDKEY.SERVER_STATUS, new string[] { "Server status", "服务器状态" } },
+            { WORDKEY.SERVER_NAME, new string[] { "Name:", "名称:" } },
+            { WORDKEY.MAIN_STATUS, new string[] { "Main:", "主:" } },
+            { WORDKEY.BACKUP_STATUS, new string[] { "Backup:", "备份:" } },
+            { WORDKEY.AUTO_BACKUP, new string[] { "Auto backup:", "自动备份:" } },
+            { WORDKEY.MAIN_RECORDERS, new string[] { "Main recorders", "主录像机" } },
+            { WORDKEY.BACKUP_RECORDERS, new string[] { "Backup recorders", "备份录像机" } },
+            { WORDKEY.SWITCHOVER_LOG, new string[] { "Switch-over log", "切换日志" } },
+            { WORDKEY.COL_ID, new string[] { "ID", "ID" } },
+            { WORDKEY.COL_NAME, new string[] { "Name", "名称" } },
+            { WORDKEY.COL_IPA, new string[] { "IP address", "IP地址" } },
+            { WORDKEY.COL_HEALTH, new string[] { "Health", "健康状态" } },
+            { WORDKEY.COL_STATUS, new string[] { "Status", "状态" } },
+            { WORDKEY.COL_BACKUP_ID, new string[] { "Backup ID", "备份ID" } },
+            { WORDKEY.COL_DATE, new string[] { "Date", "日期" } },
+            { WORDKEY.COL_MAIN, new string[] { "Main", "主" } },
+            { WORDKEY.COL_BACKUP, new string[] { "Backup", "备份" } },
+            { WORDKEY.MOREINFO, new string[] { "More info", "详细" } },
+            { WORDKEY.BACKUPINFO, new string[] { "Backup info", "备份详细" } },
             { WORDKEY.MOREINFO_TITLE, new string[] { "Get more information", "详细信息" } },
             { WORDKEY.SWITCHOVER_TITLE, new string[] { "Switch over", "切换" } },
             { WORDKEY.ACTIVE, new string[] { "ACTIVE", "运行" } },
@@ -54,6 +98,13 @@ namespace RDVRTool
         public logOutput m_logFile = new logOutput();
 
         internal cRegistry m_cRegistry;
+        internal XMLRClientIF m_xmlClient = new XMLRClientIF();
+
+        /// <summary>
+        /// Set while UpdateView refills the unit list, so that the refill is not taken for a
+        /// choice of unit.
+        /// </summary>
+        private bool m_bFillingUnits;
 
         public MainForm()
         {
@@ -83,6 +134,246 @@ namespace RDVRTool
             menuExit.Text = wordDictionary[(int)WORDKEY.MENU_EXIT];
             menuHelp.Text = wordDictionary[(int)WORDKEY.MENU_HELP];
             menuAbout.Text = wordDictionary[(int)WORDKEY.MENU_ABOUT];
+            menuView.Text = wordDictionary[(int)WORDKEY.MENU_VIEW];
+            menuLog.Text = wordDictionary[(int)WORDKEY.MENU_LOG];
+            labUnit.Text = wordDictionary[(int)WORDKEY.UNIT];
+            grpServer.Text = wordDictionary[(int)WORDKEY.SERVER_STATUS];
+            labServerNameCap.Text = wordDictionary[(int)WORDKEY.SERVER_NAME];
+            labMainStatusCap.Text = wordDictionary[(int)WORDKEY.MAIN_STATUS];
+            labBackupStatusCap.Text = wordDictionary[(int)WORDKEY.BACKUP_STATUS];
+            labAutoBackupCap.Text = wordDictionary[(int)WORDKEY.AUTO_BACKUP];
+            labMain.Text = wordDictionary[(int)WORDKEY.MAIN_RECORDERS];
+            labBackup.Text = wordDictionary[(int)WORDKEY.BACKUP_RECORDERS];
+            grpLog.Text = wordDictionary[(int)WORDKEY.SWITCHOVER_LOG];
+            btnMoreInfo.Text = wordDictionary[(int)WORDKEY.MOREINFO];
+            btnBackupInfo.Text = wordDictionary[(int)WORDKEY.BACKUPINFO];
+            WORDKEY[] mainColumns = { WORDKEY.COL_ID, WORDKEY.COL_NAME, WORDKEY.COL_IPA, WORDKEY.COL_HEALTH, WORDKEY.COL_STATUS, WORDKEY.COL_BACKUP_ID };
+            WORDKEY[] logColumns = { WORDKEY.COL_DATE, WORDKEY.COL_ID, WORDKEY.COL_MAIN, WORDKEY.COL_IPA, WORDKEY.COL_BACKUP, WORDKEY.COL_IPA };
+            for (int i = 0; i < mainColumns.Length; i++)
+            {
+                listMain.Columns[i].Text = wordDictionary[(int)mainColumns[i]];
+                listLog.Columns[i].Text = wordDictionary[(int)logColumns[i]];
+                if (i < listBackup.Columns.Count)
+                {
+                    listBackup.Columns[i].Text = wordDictionary[(int)mainColumns[i]];
+                }
+            }
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            menuLog.Checked = (m_cRegistry.m_nLogVisible != 0);
+            grpLog.Visible = menuLog.Checked;
+            StartMonitor();
+        }
+
+        /// <summary>
+        /// Aims the client at the server of the settings, updates every view at once and then
+        /// every interval.
+        /// </summary>
+        private void StartMonitor()
+        {
+            m_xmlClient.m_strTargetIPaddr = m_cRegistry.m_env.strTargetIPA;
+            m_xmlClient.m_nPortNo = m_cRegistry.m_env.nPort;
+            timerUpdate.Interval = m_cRegistry.m_env.nUpdateInterval * 1000;
+            timerLog.Interval = m_cRegistry.m_env.nLogInterval * 1000;
+            UpdateView();
+            UpdateLog();
+            timerUpdate.Start();
+            timerLog.Start();
+        }
+
+        /// <summary>
+        /// Puts the client's last error into the status line and the log.
+        /// </summary>
+        private void ShowError()
+        {
+            statusLabel.Text = m_xmlClient.strErrMessage;
+            m_logFile.OutputLog(m_xmlClient.strErrMessage, LogLevel.NORMAL);
+        }
+
+        /// <summary>
+        /// Refills the unit list, keeping the selected unit, then the views of that unit.
+        /// </summary>
+        private void UpdateView()
+        {
+            List<Satellite> listSatellite = new List<Satellite>();
+            if (m_xmlClient.GetSatellite(ref listSatellite) != 0)
+            {
+                ShowError();
+                return;
+            }
+
+            Satellite selected = comboUnit.SelectedItem as Satellite;
+            m_bFillingUnits = true;
+            comboUnit.DataSource = listSatellite;
+            comboUnit.DisplayMember = "strUnitIDName";
+            if (selected != null)
+            {
+                comboUnit.SelectedItem = listSatellite.Find(unit => unit.strUnitID == selected.strUnitID);
+            }
+            m_bFillingUnits = false;
+            UpdateUnit();
+        }
+
+        /// <summary>
+        /// Fills the server status and the recorder lists of the selected unit.
+        /// </summary>
+        private void UpdateUnit()
+        {
+            Satellite unit = comboUnit.SelectedItem as Satellite;
+            if (unit == null)
+            {
+                return;
+            }
+            int nUnitID = int.Parse(unit.strUnitID);
+
+            ServerStatus serverStatus = new ServerStatus();
+            if (m_xmlClient.GetServerStatus(nUnitID, ref serverStatus) != 0)
+            {
+                ShowError();
+            }
+            else
+            {
+                labServerName.Text = serverStatus.strName;
+                labMainStatus.Text = serverStatus.strMainStatus;
+                labBackupStatus.Text = serverStatus.strBackupStatus;
+                labAutoBackup.Text = serverStatus.strAutoBackupMode;
+            }
+
+            List<Redundant> listMainNDR = new List<Redundant>();
+            List<Redundant> listBackupNDR = new List<Redundant>();
+            if (m_xmlClient.GetRedundantStatus(nUnitID, ref listMainNDR, ref listBackupNDR) != 0)
+            {
+                ShowError();
+                return;
+            }
+
+            listMain.Items.Clear();
+            foreach (Redundant main in listMainNDR)
+            {
+                RedundantNDR row = MakeRow(main, listBackupNDR.Find(backup => backup.strLID == main.strBackupID));
+                ListViewItem item = new ListViewItem(new string[] { row.strMainLID, row.strMainName, row.strMainIPA, row.strMainStHealth, row.strMainStName, row.strMainBackupID });
+                item.Tag = row;
+                listMain.Items.Add(item);
+            }
+            listBackup.Items.Clear();
+            foreach (Redundant backup in listBackupNDR)
+            {
+                RedundantNDR row = MakeRow(null, backup);
+                ListViewItem item = new ListViewItem(new string[] { row.strBackupLID, row.strBackupName, row.strBackupIPA, row.strBackupStHealth, row.strBackupStName });
+                item.Tag = row;
+                listBackup.Items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// A row of the recorder lists: a main recorder with its backup, either may be null.
+        /// </summary>
+        private static RedundantNDR MakeRow(Redundant main, Redundant backup)
+        {
+            RedundantNDR row = new RedundantNDR();
+            if (main != null)
+            {
+                row.strMainLID = main.strLID;
+                row.strMainIPA = main.strIPA;
+                row.strMainName = main.strName;
+                row.strMainHealth = main.strHealth;
+                row.strMainStatus = main.strStatus;
+                row.strMainSetStName = main.strStatus;
+                row.strMainSetStHealth = main.strHealth;
+                row.strMainBackupID = main.strBackupID;
+            }
+            if (backup != null)
+            {
+                row.strBackupLID = backup.strLID;
+                row.strBackupIPA = backup.strIPA;
+                row.strBackupName = backup.strName;
+                row.strBackupHealth = backup.strHealth;
+                row.strBackupStatus = backup.strStatus;
+                row.strBackupSetStName = backup.strStatus;
+                row.strBackupSetStHealth = backup.strHealth;
+            }
+            return row;
+        }
+
+        private void UpdateLog()
+        {
+            List<Log> listLogData = new List<Log>();
+            if (m_xmlClient.GetSwitchLog(ref listLogData) != 0)
+            {
+                ShowError();
+                return;
+            }
+
+            listLog.Items.Clear();
+            foreach (Log log in listLogData)
+            {
+                listLog.Items.Add(new ListViewItem(new string[] { log.strDate, log.strID, log.strMainName, log.strMainIPA, log.strBackupName, log.strBackupIPA }));
+            }
+        }
+
+        private void timerUpdate_Tick(object sender, EventArgs e)
+        {
+            UpdateView();
+        }
+
+        private void timerLog_Tick(object sender, EventArgs e)
+        {
+            UpdateLog();
+        }
+
+        private void comboUnit_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!m_bFillingUnits)
+            {
+                UpdateUnit();
+            }
+        }
+
+        private void menuLog_Click(object sender, EventArgs e)
+        {
+            menuLog.Checked = !menuLog.Checked;
+            grpLog.Visible = menuLog.Checked;
+            m_cRegistry.m_nLogVisible = menuLog.Checked ? 1 : 0;
+            m_cRegistry.WriteReg(cRegistry.FLAG_LOGVISIBLE);
+        }
+
+        /// <summary>
+        /// Shows formMoreInfo in the given mode for the selected row of the list.
+        /// </summary>
+        private void ShowMoreInfo(ListView list, formMoreInfo.FormMode eMode)
+        {
+            if (list.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            using (formMoreInfo dlg = new formMoreInfo(this))
+            {
+                dlg.nMode = (int)eMode;
+                dlg._data = (RedundantNDR)list.SelectedItems[0].Tag;
+                dlg.ShowDialog(this);
+            }
+        }
+
+        private void btnMoreInfo_Click(object sender, EventArgs e)
+        {
+            ShowMoreInfo(listMain, formMoreInfo.FormMode.GetMoreInfo);
+        }
+
+        private void btnBackupInfo_Click(object sender, EventArgs e)
+        {
+            ShowMoreInfo(listBackup, formMoreInfo.FormMode.BackupInfo);
+        }
+
+        private void listMain_DoubleClick(object sender, EventArgs e)
+        {
+            ShowMoreInfo(listMain, formMoreInfo.FormMode.GetMoreInfo);
+        }
+
+        private void listBackup_DoubleClick(object sender, EventArgs e)
+        {
+            ShowMoreInfo(listBackup, formMoreInfo.FormMode.BackupInfo);
         }
 
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -102,6 +393,7 @@ namespace RDVRTool
                     m_cRegistry.m_env = dlg.m_bindSetup;
                     m_cRegistry.WriteReg(cRegistry.FLAG_MASK);
                     LoadWords();
+                    StartMonitor();
                 }
             }
         }

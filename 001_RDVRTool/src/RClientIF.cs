@@ -162,8 +162,7 @@ namespace RDVRTool
             {
                 case RClientIF.TLV_TYPE.RedundantStatus:
                 case RClientIF.TLV_TYPE.ServerStatus:
-                case RClientIF.TLV_TYPE.SwitchOverLog:
-                    // These three types read parameters[0] as a unit id in 0..64; calling them
+                    // These two types read parameters[0] as a unit id in 0..64; calling them
                     // with no parameters throws IndexOutOfRangeException instead of returning
                     // paramerr.
                     if ((parameters[0] < 0) || (UNITID_MAX < parameters[0]))
@@ -174,6 +173,7 @@ namespace RDVRTool
                     sendMessage = composeTLV(clmessage, parameters);
                     break;
                 case RClientIF.TLV_TYPE.Satellite:
+                case RClientIF.TLV_TYPE.SwitchOverLog:
                     sendMessage = composeTLV(clmessage, parameters);
                     break;
                 case RClientIF.TLV_TYPE.UnitInfo:
