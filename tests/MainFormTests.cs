@@ -1,4 +1,7 @@
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Microsoft.Win32;
 using RDVRTool;
 using Xunit;
@@ -157,6 +160,46 @@ namespace Tests
                     Assert.Equal(main.wordDictionary[41], dlg.labBackNowS.Text);
                     dlg.btnCancel.PerformClick();
                 }, () => main.btnBackupInfo.PerformClick());
+            }
+        }
+
+        [Fact]
+        public void SwitchOverUploadsTheConfirmedRowsRequest()
+        {
+            Dialogs.AimSettingsAt(m_server.Port);
+            using (FtpServer ftp = new FtpServer())
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                main.m_cRegistry.m_env.strTargetIPA = ftp.Address;
+                main.listMain.Items[0].Selected = true;
+                Dialogs.Answer<formMoreInfo>(dlg =>
+                {
+                    Assert.Equal(main.wordDictionary[34], dlg.Text);
+                    dlg.btnOK.PerformClick();
+                }, () => main.btnSwitchOver.PerformClick());
+
+                XElement request = XElement.Parse(File.ReadAllText(Path.Combine(ftp.Folder, "SwitchOver.xml"), Encoding.Unicode));
+                Assert.Equal("1", (string)request.Attribute("LogicalID"));
+                Assert.Equal("11", (string)request.Attribute("BackupID"));
+                Assert.Equal(((int)formMoreInfo.ActionMode.Recover).ToString(), (string)request.Attribute("Action"));
+                Assert.Equal(main.wordDictionary[(int)WORDKEY.SWITCHOVER_SENT], main.statusLabel.Text);
+            }
+        }
+
+        [Fact]
+        public void SwitchOverWithoutFtpServerIsReportedAsFailed()
+        {
+            Dialogs.AimSettingsAt(m_server.Port);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                main.m_cRegistry.m_env.strTargetIPA = "127.0.0.1:" + Dialogs.ClosedPort();
+                main.listMain.Items[1].Selected = true;
+                Dialogs.Answer<formMoreInfo>(dlg => dlg.btnOK.PerformClick(), () => main.btnSwitchOver.PerformClick());
+
+                Assert.NotEqual(main.wordDictionary[(int)WORDKEY.SWITCHOVER_SENT], main.statusLabel.Text);
+                Assert.False(string.IsNullOrEmpty(main.statusLabel.Text));
             }
         }
 

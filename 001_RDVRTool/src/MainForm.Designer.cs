@@ -59,6 +59,7 @@ namespace RDVRTool
             this.colLogBackupIPA = new System.Windows.Forms.ColumnHeader();
             this.btnMoreInfo = new System.Windows.Forms.Button();
             this.btnBackupInfo = new System.Windows.Forms.Button();
+            this.btnSwitchOver = new System.Windows.Forms.Button();
             this.grpLog = new System.Windows.Forms.GroupBox();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -169,6 +170,17 @@ namespace RDVRTool
             this.labMain.Name = "labMain";
             this.labMain.Size = new System.Drawing.Size(300, 18);
             this.labMain.TabIndex = 5;
+            // 
+            // btnSwitchOver
+            // 
+            this.btnSwitchOver.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnSwitchOver.Location = new System.Drawing.Point(506, 294);
+            this.btnSwitchOver.Name = "btnSwitchOver";
+            this.btnSwitchOver.Size = new System.Drawing.Size(75, 23);
+            this.btnSwitchOver.TabIndex = 36;
+            this.btnSwitchOver.Text = "Switch over";
+            this.btnSwitchOver.UseVisualStyleBackColor = true;
+            this.btnSwitchOver.Click += new System.EventHandler(this.btnSwitchOver_Click);
             // 
             // labBackup
             // 
@@ -442,6 +454,7 @@ namespace RDVRTool
             this.Controls.Add(this.btnBackupInfo);
             this.Controls.Add(this.listBackup);
             this.Controls.Add(this.labBackup);
+            this.Controls.Add(this.btnSwitchOver);
             this.Controls.Add(this.btnMoreInfo);
             this.Controls.Add(this.listMain);
             this.Controls.Add(this.labMain);
@@ -508,6 +521,7 @@ namespace RDVRTool
         internal System.Windows.Forms.ColumnHeader colLogBackupIPA;
         internal System.Windows.Forms.Button btnMoreInfo;
         internal System.Windows.Forms.Button btnBackupInfo;
+        internal System.Windows.Forms.Button btnSwitchOver;
         internal System.Windows.Forms.GroupBox grpLog;
         internal System.Windows.Forms.StatusStrip statusStrip;
         internal System.Windows.Forms.ToolStripStatusLabel statusLabel;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace RDVRTool
 {
@@ -39,6 +40,8 @@ namespace RDVRTool
         COL_BACKUP = 27,
         MOREINFO = 28,
         BACKUPINFO = 29,
+        SWITCHOVER = 30,
+        SWITCHOVER_SENT = 31,
         MOREINFO_TITLE = 32,
         SWITCHOVER_TITLE = 34,
         ACTIVE = 40,
@@ -84,6 +87,8 @@ namespace RDVRTool
             { WORDKEY.COL_BACKUP, new string[] { "Backup", "备份" } },
             { WORDKEY.MOREINFO, new string[] { "More info", "详细" } },
             { WORDKEY.BACKUPINFO, new string[] { "Backup info", "备份详细" } },
+            { WORDKEY.SWITCHOVER, new string[] { "Switch over", "切换" } },
+            { WORDKEY.SWITCHOVER_SENT, new string[] { "Switch-over request sent.", "切换请求已发送。" } },
             { WORDKEY.MOREINFO_TITLE, new string[] { "Get more information", "详细信息" } },
             { WORDKEY.SWITCHOVER_TITLE, new string[] { "Switch over", "切换" } },
             { WORDKEY.ACTIVE, new string[] { "ACTIVE", "运行" } },
@@ -147,6 +152,7 @@ namespace RDVRTool
             grpLog.Text = wordDictionary[(int)WORDKEY.SWITCHOVER_LOG];
             btnMoreInfo.Text = wordDictionary[(int)WORDKEY.MOREINFO];
             btnBackupInfo.Text = wordDictionary[(int)WORDKEY.BACKUPINFO];
+            btnSwitchOver.Text = wordDictionary[(int)WORDKEY.SWITCHOVER];
             WORDKEY[] mainColumns = { WORDKEY.COL_ID, WORDKEY.COL_NAME, WORDKEY.COL_IPA, WORDKEY.COL_HEALTH, WORDKEY.COL_STATUS, WORDKEY.COL_BACKUP_ID };
             WORDKEY[] logColumns = { WORDKEY.COL_DATE, WORDKEY.COL_ID, WORDKEY.COL_MAIN, WORDKEY.COL_IPA, WORDKEY.COL_BACKUP, WORDKEY.COL_IPA };
             for (int i = 0; i < mainColumns.Length; i++)
@@ -340,7 +346,8 @@ namespace RDVRTool
         }
 
         /// <summary>
-        /// Shows formMoreInfo in the given mode for the selected row of the list.
+        /// Shows formMoreInfo in the given mode for the selected row of the list; a confirmed
+        /// switch-over is sent to the server.
         /// </summary>
         private void ShowMoreInfo(ListView list, formMoreInfo.FormMode eMode)
         {
@@ -352,8 +359,42 @@ namespace RDVRTool
             {
                 dlg.nMode = (int)eMode;
                 dlg._data = (RedundantNDR)list.SelectedItems[0].Tag;
-                dlg.ShowDialog(this);
+                if (dlg.ShowDialog(this) == DialogResult.OK && eMode == formMoreInfo.FormMode.SwitchOver)
+                {
+                    SendSwitchOver(dlg._data, dlg.m_nActionMode);
+                }
             }
+        }
+
+        /// <summary>
+        /// Writes SwitchOver.xml for the row into the xml folder and uploads it to the server by
+        /// FTP, then shows the outcome and updates the views.
+        /// </summary>
+        private void SendSwitchOver(RedundantNDR row, int nActionMode)
+        {
+            XElement request = new XElement("SwitchOver",
+                new XAttribute("LogicalID", row.strMainLID),
+                new XAttribute("BackupID", row.strMainBackupID ?? ""),
+                new XAttribute("Action", nActionMode));
+            XMLRClientIF.writeLocalFile(Application.StartupPath + @"\xml", @"\SwitchOver.xml", request.ToString());
+
+            FtpClientClass ftp = new FtpClientClass(m_cRegistry.m_env.strTargetIPA, "admin", "<ftp-password>");
+            if (ftp.UploadFile(Application.StartupPath + @"\xml\SwitchOver.xml", "SwitchOver.xml"))
+            {
+                statusLabel.Text = wordDictionary[(int)WORDKEY.SWITCHOVER_SENT];
+            }
+            else
+            {
+                statusLabel.Text = ftp._lastStatusDesc;
+            }
+            m_logFile.OutputLog(statusLabel.Text, LogLevel.NORMAL);
+            UpdateView();
+            UpdateLog();
+        }
+
+        private void btnSwitchOver_Click(object sender, EventArgs e)
+        {
+            ShowMoreInfo(listMain, formMoreInfo.FormMode.SwitchOver);
         }
 
         private void btnMoreInfo_Click(object sender, EventArgs e)
