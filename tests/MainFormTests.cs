@@ -127,8 +127,8 @@ namespace Tests
             {
                 main.Show();
                 Assert.Equal("GetSwitchLog:GetRedundantCIF err", main.statusLabel.Text);
-                Assert.Equal(0, main.comboUnit.Items.Count);
-                Assert.Equal(0, main.listMain.Items.Count);
+                Assert.Empty(main.comboUnit.Items);
+                Assert.Empty(main.listMain.Items);
             }
         }
 
