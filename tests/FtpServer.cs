@@ -24,7 +24,6 @@ namespace Tests
             info.UseShellExecute = false;
             info.RedirectStandardError = true;
             m_process = Process.Start(info);
-            m_process.ErrorDataReceived += (s, e) => { };
             m_process.BeginErrorReadLine();
             for (int i = 0; i < 100; i++)
             {

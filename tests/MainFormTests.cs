@@ -1,5 +1,7 @@
+using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
@@ -98,6 +100,8 @@ namespace Tests
             Dialogs.AimSettingsAt(m_server.Port);
             using (MainForm main = new MainForm())
             {
+                main.m_cRegistry.m_env.nUpdateInterval = 1;
+                main.m_cRegistry.m_env.nLogInterval = 1;
                 main.Show();
                 Assert.Equal(2, main.comboUnit.Items.Count);
                 Assert.Equal("North server", main.labServerName.Text);
@@ -111,6 +115,19 @@ namespace Tests
                 Assert.Equal("South server", main.labServerName.Text);
                 Assert.Equal(new[] { "3", "South gate", "192.0.2.201", "NG", "STANDBY", "21" }, Row(main.listMain, 0));
                 Assert.Equal(2, main.listBackup.Items.Count);
+
+                // The timers refill the views, keeping the chosen unit.
+                main.listMain.Items.Clear();
+                main.listLog.Items.Clear();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 2500)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(1, main.comboUnit.SelectedIndex);
+                Assert.Equal("3", ((ListViewItem)Assert.Single(main.listMain.Items)).Text);
+                Assert.Equal(2, main.listLog.Items.Count);
 
                 Assert.False(main.grpLog.Visible);
                 main.menuLog.PerformClick();

@@ -211,12 +211,13 @@ namespace RDVRTool
             }
 
             Satellite selected = comboUnit.SelectedItem as Satellite;
+            Satellite kept = (selected == null) ? null : listSatellite.Find(unit => unit.strUnitID == selected.strUnitID);
             m_bFillingUnits = true;
             comboUnit.DataSource = listSatellite;
             comboUnit.DisplayMember = "strUnitIDName";
-            if (selected != null)
+            if (kept != null)
             {
-                comboUnit.SelectedItem = listSatellite.Find(unit => unit.strUnitID == selected.strUnitID);
+                comboUnit.SelectedItem = kept;
             }
             m_bFillingUnits = false;
             UpdateUnit();
