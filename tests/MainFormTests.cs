@@ -150,6 +150,51 @@ namespace Tests
         }
 
         [Fact]
+        public void ViewsWhoseRequestFailsAreEmptied()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(m_server.DataFolder))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            }
+            File.WriteAllText(Path.Combine(folder, "Satellite.xml"), "<Satellite><Unit UnitID=\"1\" UnitName=\"North\"/><Unit UnitID=\"9\" UnitName=\"Harbour\"/></Satellite>");
+            using (RServerFixture server = new RServerFixture(folder))
+            {
+                Dialogs.AimSettingsAt(server.Port);
+                using (MainForm main = new MainForm())
+                {
+                    main.Show();
+                    main.comboUnit.SelectedIndex = 1;
+                    Assert.Equal("GetRedundantStatus:GetRedundantCIF err", main.statusLabel.Text);
+                    Assert.Equal("", main.labServerName.Text + main.labMainStatus.Text + main.labBackupStatus.Text + main.labAutoBackup.Text);
+                    Assert.Empty(main.listMain.Items);
+                    Assert.Empty(main.listBackup.Items);
+
+                    main.comboUnit.SelectedIndex = 0;
+                    Assert.Equal("North server", main.labServerName.Text);
+                    Assert.Equal(2, main.listMain.Items.Count);
+                    Assert.Equal("", main.statusLabel.Text);
+
+                    // Setup aims the monitor at a port without a server: the old units go.
+                    main.m_cRegistry.m_env.nPort = Dialogs.ClosedPort();
+                    Dialogs.Answer<formSetup>(dlg => dlg.btnOK.PerformClick(), () => main.menuSetup.PerformClick());
+                    Assert.Empty(main.comboUnit.Items);
+                    Assert.Equal("", main.labServerName.Text);
+                    Assert.Empty(main.listMain.Items);
+                    Assert.Empty(main.listLog.Items);
+                    Assert.Equal("GetSwitchLog:GetRedundantCIF err", main.statusLabel.Text);
+
+                    main.m_cRegistry.m_env.nPort = server.Port;
+                    Dialogs.Answer<formSetup>(dlg => dlg.btnOK.PerformClick(), () => main.menuSetup.PerformClick());
+                    Assert.Equal(2, main.comboUnit.Items.Count);
+                    Assert.Equal("", main.statusLabel.Text);
+                }
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void MoreInfoAndBackupInfoShowTheSelectedRow()
         {
             Dialogs.AimSettingsAt(m_server.Port);

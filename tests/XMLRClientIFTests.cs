@@ -82,6 +82,15 @@ namespace Tests
         }
 
         [Fact]
+        public void FailedServerStatusRequestGivesMinus1AndItsMessage()
+        {
+            XMLRClientIF client = m_server.Client();
+            ServerStatus status = new ServerStatus();
+            Assert.Equal(-1, client.GetServerStatus(9, ref status));
+            Assert.Equal("GetServerStatus:GetRedundantCIF err", client.strErrMessage);
+        }
+
+        [Fact]
         public void ReplyThatIsNotXmlGivesMinus3()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());

@@ -111,6 +111,11 @@ namespace RDVRTool
         /// </summary>
         private bool m_bFillingUnits;
 
+        /// <summary>
+        /// The update (UpdateView or UpdateLog) whose error the status line shows, or null.
+        /// </summary>
+        private string m_strErrorOf;
+
         public MainForm()
         {
             InitializeComponent();
@@ -190,24 +195,39 @@ namespace RDVRTool
         }
 
         /// <summary>
-        /// Puts the client's last error into the status line and the log.
+        /// Puts the client's last error, met by the given update, into the status line and the log.
         /// </summary>
-        private void ShowError()
+        private void ShowError(string strUpdate)
         {
+            m_strErrorOf = strUpdate;
             statusLabel.Text = m_xmlClient.strErrMessage;
             m_logFile.OutputLog(m_xmlClient.strErrMessage, LogLevel.NORMAL);
         }
 
         /// <summary>
-        /// Refills the unit list, keeping the selected unit, then the views of that unit.
+        /// Empties the status line when it shows an error of the given update, which has now
+        /// succeeded.
+        /// </summary>
+        private void ClearError(string strUpdate)
+        {
+            if (m_strErrorOf == strUpdate)
+            {
+                m_strErrorOf = null;
+                statusLabel.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// Refills the unit list, keeping the selected unit, then the views of that unit; a unit
+        /// list that cannot be read is emptied.
         /// </summary>
         private void UpdateView()
         {
             List<Satellite> listSatellite = new List<Satellite>();
-            if (m_xmlClient.GetSatellite(ref listSatellite) != 0)
+            bool bRead = (m_xmlClient.GetSatellite(ref listSatellite) == 0);
+            if (!bRead)
             {
-                ShowError();
-                return;
+                ShowError(nameof(UpdateView));
             }
 
             Satellite selected = comboUnit.SelectedItem as Satellite;
@@ -220,41 +240,42 @@ namespace RDVRTool
                 comboUnit.SelectedItem = kept;
             }
             m_bFillingUnits = false;
-            UpdateUnit();
+            if (UpdateUnit() && bRead)
+            {
+                ClearError(nameof(UpdateView));
+            }
         }
 
         /// <summary>
-        /// Fills the server status and the recorder lists of the selected unit.
+        /// Fills the server status and the recorder lists of the selected unit; those that cannot
+        /// be read, or all when no unit is selected, are emptied. Returns false when a request
+        /// failed.
         /// </summary>
-        private void UpdateUnit()
+        private bool UpdateUnit()
         {
             Satellite unit = comboUnit.SelectedItem as Satellite;
-            if (unit == null)
-            {
-                return;
-            }
-            int nUnitID = int.Parse(unit.strUnitID);
-
             ServerStatus serverStatus = new ServerStatus();
-            if (m_xmlClient.GetServerStatus(nUnitID, ref serverStatus) != 0)
-            {
-                ShowError();
-            }
-            else
-            {
-                labServerName.Text = serverStatus.strName;
-                labMainStatus.Text = serverStatus.strMainStatus;
-                labBackupStatus.Text = serverStatus.strBackupStatus;
-                labAutoBackup.Text = serverStatus.strAutoBackupMode;
-            }
-
             List<Redundant> listMainNDR = new List<Redundant>();
             List<Redundant> listBackupNDR = new List<Redundant>();
-            if (m_xmlClient.GetRedundantStatus(nUnitID, ref listMainNDR, ref listBackupNDR) != 0)
+            bool bRead = true;
+            if (unit != null)
             {
-                ShowError();
-                return;
+                int nUnitID = int.Parse(unit.strUnitID);
+                if (m_xmlClient.GetServerStatus(nUnitID, ref serverStatus) != 0)
+                {
+                    bRead = false;
+                    ShowError(nameof(UpdateView));
+                }
+                if (m_xmlClient.GetRedundantStatus(nUnitID, ref listMainNDR, ref listBackupNDR) != 0)
+                {
+                    bRead = false;
+                    ShowError(nameof(UpdateView));
+                }
             }
+            labServerName.Text = serverStatus.strName;
+            labMainStatus.Text = serverStatus.strMainStatus;
+            labBackupStatus.Text = serverStatus.strBackupStatus;
+            labAutoBackup.Text = serverStatus.strAutoBackupMode;
 
             listMain.Items.Clear();
             foreach (Redundant main in listMainNDR)
@@ -272,6 +293,7 @@ namespace RDVRTool
                 item.Tag = row;
                 listBackup.Items.Add(item);
             }
+            return bRead;
         }
 
         /// <summary>
@@ -309,8 +331,11 @@ namespace RDVRTool
             List<Log> listLogData = new List<Log>();
             if (m_xmlClient.GetSwitchLog(ref listLogData) != 0)
             {
-                ShowError();
-                return;
+                ShowError(nameof(UpdateLog));
+            }
+            else
+            {
+                ClearError(nameof(UpdateLog));
             }
 
             listLog.Items.Clear();
@@ -332,9 +357,9 @@ namespace RDVRTool
 
         private void comboUnit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!m_bFillingUnits)
+            if (!m_bFillingUnits && UpdateUnit())
             {
-                UpdateUnit();
+                ClearError(nameof(UpdateView));
             }
         }
 
@@ -388,6 +413,8 @@ namespace RDVRTool
             {
                 statusLabel.Text = ftp._lastStatusDesc;
             }
+            // The outcome is no update's error: an update that succeeds leaves it shown.
+            m_strErrorOf = null;
             m_logFile.OutputLog(statusLabel.Text, LogLevel.NORMAL);
             UpdateView();
             UpdateLog();

@@ -195,10 +195,9 @@ namespace RDVRTool
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
 
        
-            // Unlike the other getters, this failure path leaves strErrMessage unchanged, so it
-            // may still hold the text of an earlier call.
             if (localResult.ErrorCode != (int)GET_RESULT_OK)
             {
+                strErrMessage = "GetServerStatus:GetRedundantCIF err";
                 return -1;
             }
 
