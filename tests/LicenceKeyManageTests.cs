@@ -24,6 +24,11 @@ namespace Tests
                 Assert.Equal(new[] { "0=0080F0123456" }, File.ReadAllLines(Path.Combine(ftp.Folder, "opt", "cctv", "load", "iproasc")));
 
                 Assert.False(LicenceKeyManage.Instance.getFileByFtp(ftp.Address, "admin", "wrong", "/opt/cctv/version", local));
+                // A refusal in the server's final reply fails the upload.
+                using (FullDiskFtpServer full = new FullDiskFtpServer())
+                {
+                    Assert.False(LicenceKeyManage.Instance.putFileByFtp(full.Address, "admin", "<ftp-password>", local, "/opt/cctv/load/iproasc"));
+                }
                 File.Delete(local);
             }
         }

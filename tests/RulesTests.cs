@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using RDVRTool;
 using Xunit;
@@ -16,6 +17,8 @@ namespace Tests
             Assert.False(setup.CheckIPaddress("192.168.0"));
             Assert.False(setup.CheckIPaddress("192.168.0.256"));
             Assert.False(setup.CheckIPaddress("192.168.x.1"));
+            Assert.False(setup.CheckIPaddress("192.168..1"));
+            Assert.False(setup.CheckIPaddress("192.168.0."));
         }
 
         [Theory]
@@ -68,6 +71,8 @@ namespace Tests
             try
             {
                 new LogWriteClass("TestsLog").OutputLog("before", LogLevel.NORMAL);
+                File.WriteAllText(dat, "");
+                new LogWriteClass("TestsLog").OutputLog("empty", LogLevel.NORMAL);
                 Assert.False(File.Exists(log));
 
                 File.WriteAllText(dat, "Level:2\r\n");
@@ -81,6 +86,28 @@ namespace Tests
                 Assert.EndsWith(" LogStart", lines[0]);
                 Assert.EndsWith(" normal", lines[1]);
                 Assert.EndsWith(" detail", lines[2]);
+
+                // While another thread holds the log's lock past the 10 s wait, the line is dropped.
+                using (ManualResetEvent held = new ManualResetEvent(false))
+                using (ManualResetEvent done = new ManualResetEvent(false))
+                {
+                    Thread holder = new Thread(() =>
+                    {
+                        using (Mutex mutex = new Mutex(false, "TestsLog"))
+                        {
+                            mutex.WaitOne();
+                            held.Set();
+                            done.WaitOne();
+                            mutex.ReleaseMutex();
+                        }
+                    });
+                    holder.Start();
+                    held.WaitOne();
+                    logWrite.OutputLog("locked", LogLevel.NORMAL);
+                    done.Set();
+                    holder.Join();
+                }
+                Assert.Equal(3, File.ReadAllLines(log).Length);
             }
             finally
             {

@@ -103,8 +103,15 @@ namespace RDVRTool
                         ftpWebResponse.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // A refusal in the server's final reply fails the download too; an earlier
+                    // failure keeps its text.
+                    if (sts)
+                    {
+                        _lastStatusDesc = ex.Message;
+                    }
+                    sts = false;
                 }
             }
 
@@ -161,8 +168,8 @@ namespace RDVRTool
                     {
                         ftpStream.Close();
                     }
-                    // The server's final reply is read only after the upload stream is closed; any
-                    // exception here is swallowed.
+                    // The server's final reply is read only after the upload stream is closed; a
+                    // refusal there fails the upload, and an earlier failure keeps its text.
                     ftpWebResponse = (FtpWebResponse)ftpWebRequest.GetResponse();
                     if (ftpWebResponse != null)
                     {
@@ -171,8 +178,13 @@ namespace RDVRTool
                         ftpWebResponse.Close();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (sts)
+                    {
+                        _lastStatusDesc = ex.Message;
+                    }
+                    sts = false;
                 }
             }
 

@@ -40,8 +40,9 @@ namespace RDVRTool
                 {
                     strText = stream.ReadLine();
                 }
-                // An empty first line is skipped; a missing or unknown level leaves logging off.
-                if (strText.Length >= LogStartDatFormat.Length)
+                // An empty file or first line is skipped; a missing or unknown level leaves logging
+                // off.
+                if (strText != null && strText.Length >= LogStartDatFormat.Length)
                 {
                     // Level:を削除する。
                     strText = strText.Remove(0, 6);
@@ -90,15 +91,16 @@ namespace RDVRTool
 
         private void opeOutputLog_File(string strLog)
         {
+            bool bLocked = false;
             try
             {
                 // The mutex is named after the log file name, so every process that logs to the
                 // same name shares one lock.
                 objMutex = new Mutex(false, _logFileName);
-                // After 10 s without the lock the line is dropped, and the finally below then
-                // releases a mutex this thread does not own, which throws.
+                // After 10 s without the lock the line is dropped.
                 if (objMutex.WaitOne(10000, false))
                 {
+                    bLocked = true;
                     // プログラムのフォルダを取得
                     string logFilePath = Application.StartupPath;
                     logFilePath += @"\logs\";
@@ -126,8 +128,12 @@ namespace RDVRTool
                             strLogStU = stream.ReadLine();
                         }
                         // Only the timestamp part of the first line is kept, 25 chars, matching
-                        // LogTimeFormat.
-                        strLogStU = strLogStU.Remove(LogTimeFormat.Length);
+                        // LogTimeFormat. A missing or shorter first line is kept whole, and one
+                        // that does not parse resets the file below.
+                        if (strLogStU != null && strLogStU.Length > LogTimeFormat.Length)
+                        {
+                            strLogStU = strLogStU.Remove(LogTimeFormat.Length);
+                        }
 
                         // 日時として読み込み。
                         DateTime dt;
@@ -172,7 +178,11 @@ namespace RDVRTool
             }
             finally
             {
-                objMutex.ReleaseMutex();
+                if (bLocked)
+                {
+                    objMutex.ReleaseMutex();
+                }
+                objMutex.Close();
             }
         }
     }

@@ -352,13 +352,13 @@ namespace RDVRTool
                 // メッセージを受信する
                 try
                 {
-                    // One Read call can return fewer than 8 chars; the rest of recvData then stays
-                    // as it was and the type check fails as mismatcherr.
-                    sr.Read(recvData, 0, TYPESIZE);
+                    // ReadBlock waits for all 8 chars; only an early end of stream leaves the rest
+                    // of recvData as it was, and the type check then fails as mismatcherr.
+                    sr.ReadBlock(recvData, 0, TYPESIZE);
                     string str = new string(recvData);
                     if (str.Equals(buffer))
                     {
-                        sr.Read(recvData, 0, TYPESIZE);
+                        sr.ReadBlock(recvData, 0, TYPESIZE);
                         string len = new string(recvData);
                         // The length field is 8 hex chars, so for example "00000040" gives 64;
                         // non-hex text throws FormatException, which falls to othererr.

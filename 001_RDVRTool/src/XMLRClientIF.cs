@@ -458,8 +458,9 @@ namespace RDVRTool
         /// <summary>
         /// Saves a reply under path+fname only when path starts with a drive's root name; if no
         /// drive matches, nothing is written and 0 is returned. Returns 1 when the matching drive
-        /// has 500MB or less free, -1 on an access error, -2 on any other failure. Callers ignore
-        /// the result, so a failed save never stops the fetch.
+        /// has 500MB or less free, -3 when it has 100MB or less and nothing is written, -1 on an
+        /// access error, -2 on any other failure. Callers ignore the result, so a failed save never
+        /// stops the fetch.
         /// </summary>
         public static int writeLocalFile(String path, String fname, String WriteData)
         {
@@ -481,7 +482,7 @@ namespace RDVRTool
                         // エラーレベル（100MB以下）
                         if (driveInfo.AvailableFreeSpace <= MINIMIZE_DRIVE_SIZE)
                         {
-                            iRet = 1;
+                            iRet = -3;
                         }
                         else
                         {
@@ -500,8 +501,7 @@ namespace RDVRTool
                             // holds only the latest reply.
                             sw = new System.IO.StreamWriter(path + fname, false, sjisEnc);
                             sw.Write(WriteData);
-                            // If Write throws, the writer is not closed here and is left for the
-                            // finalizer, which can keep the file locked.
+                            // If Write throws, the catch below closes the writer.
                             sw.Close();
                             sjisEnc = null;
                             sw = null;
@@ -519,6 +519,17 @@ namespace RDVRTool
             {
                 // ファイル保存失敗
                 sjisEnc = null;
+                if (sw != null)
+                {
+                    // Close releases the file even when its flush fails again.
+                    try
+                    {
+                        sw.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 sw = null;
                 iRet = -2;
             }

@@ -120,7 +120,7 @@ namespace RDVRTool
         private void formMoreInfo_Load(object sender, EventArgs e)
         {
             // BUG3473: @001.Add Begin Set the property of AcceptButton when Load.
-            AcceptButton = (m_nMode == (int)FormMode.GetMoreInfo) ? (IButtonControl)btnCancel : btnOK;
+            AcceptButton = (m_nMode != (int)FormMode.SwitchOver) ? (IButtonControl)btnCancel : btnOK;
             // @001.Add End
 
             try

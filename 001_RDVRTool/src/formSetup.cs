@@ -129,7 +129,7 @@ namespace RDVRTool
             {
                 if (strItems[i] == null || strItems[i].Length == 0)
                 {
-                    if (i > 0 && strItems[i] == ".") return false;
+                    return false;
                 }
                 else
                 {
