@@ -133,9 +133,10 @@ namespace RDVRTool
                 }
                 else
                 {
-                    if (!String.IsNullOrEmpty(strItems[i])
-                       && Int32.TryParse(strItems[i], out nOctet) && Int32.Parse(strItems[i]) <= 255) ;
-                    else return false;
+                    if (!Int32.TryParse(strItems[i], out nOctet) || nOctet > 255)
+                    {
+                        return false;
+                    }
                 }
             }
 
@@ -203,8 +204,10 @@ namespace RDVRTool
                 }
                 else
                 {
-                    if (Int32.TryParse(strItems[i], out nOctet) && Int32.Parse(strItems[i]) <= 255) ;
-                    else return false;
+                    if (!Int32.TryParse(strItems[i], out nOctet) || nOctet > 255)
+                    {
+                        return false;
+                    }
                 }
             }
 
@@ -241,7 +244,7 @@ namespace RDVRTool
         private bool CheckMinMax(string str, int nMin, int nMax)
         {
             if (!Int32.TryParse(str, out int nData)
-                || Int32.Parse(str) < nMin || Int32.Parse(str) > nMax)
+                || nData < nMin || nData > nMax)
             {
                 return false;
             }
