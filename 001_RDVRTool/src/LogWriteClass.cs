@@ -14,8 +14,8 @@ namespace RDVRTool
     public class LogWriteClass
     {
         /// <summary>
-        /// The first line of logstart.dat looks like "Level:2". The 6 chars removed below are the
-        /// length of this prefix.
+        /// The first line of logstart.dat looks like "Level:2". The prefix is removed below before
+        /// the level is read.
         /// </summary>
         private const string LogStartDatFormat = "Level:";
         private const string LogTimeFormat = "yyyy/MM/dd HH:mm:ss.fffff";
@@ -45,7 +45,7 @@ namespace RDVRTool
                 if (strText != null && strText.Length >= LogStartDatFormat.Length)
                 {
                     // Level:を削除する。
-                    strText = strText.Remove(0, 6);
+                    strText = strText.Remove(0, LogStartDatFormat.Length);
 
                     int num;
                     if (int.TryParse(strText, out num))
@@ -121,23 +121,23 @@ namespace RDVRTool
                     }
                     else
                     {
-                        String strLogStU;
+                        String strLogStart;
                         // ログの先頭行の時刻を確認
                         using (StreamReader stream = new StreamReader(strLogFileName))
                         {
-                            strLogStU = stream.ReadLine();
+                            strLogStart = stream.ReadLine();
                         }
                         // Only the timestamp part of the first line is kept, 25 chars, matching
                         // LogTimeFormat. A missing or shorter first line is kept whole, and one
                         // that does not parse resets the file below.
-                        if (strLogStU != null && strLogStU.Length > LogTimeFormat.Length)
+                        if (strLogStart != null && strLogStart.Length > LogTimeFormat.Length)
                         {
-                            strLogStU = strLogStU.Remove(LogTimeFormat.Length);
+                            strLogStart = strLogStart.Remove(LogTimeFormat.Length);
                         }
 
                         // 日時として読み込み。
                         DateTime dt;
-                        if (DateTime.TryParse(strLogStU, out dt))
+                        if (DateTime.TryParse(strLogStart, out dt))
                         {
                             // この月の初めのログかどうか？
                             if (dt.Month != DateTime.Now.Month)
