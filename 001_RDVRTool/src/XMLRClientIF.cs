@@ -27,7 +27,7 @@ namespace RDVRTool
         private const int RETRY_TIME = 1000;
 
         /// <summary>通信確認終了値</summary>
-        private const int FINISH_PERSENT = 100;
+        private const int FINISH_PERCENT = 100;
 
         /// <summary>最小ドライブ容量</summary>
         private const int MINIMIZE_DRIVE_SIZE = 104857600;
@@ -101,7 +101,7 @@ namespace RDVRTool
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
 
 
-            if (localResult.ErrorCode != (int)GET_RESULT_OK)
+            if (localResult.ErrorCode != GET_RESULT_OK)
             {
                 strErrMessage = "GetSatellite:GetRedundantCIF err";
                 string errDetailed;
@@ -174,7 +174,7 @@ namespace RDVRTool
             }
 
             // 正常取得終了
-            return (int)GET_RESULT_OK;
+            return GET_RESULT_OK;
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace RDVRTool
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
 
        
-            if (localResult.ErrorCode != (int)GET_RESULT_OK)
+            if (localResult.ErrorCode != GET_RESULT_OK)
             {
                 strErrMessage = "GetServerStatus:GetRedundantCIF err";
                 return -1;
@@ -247,7 +247,7 @@ namespace RDVRTool
             }
 
             // 正常取得終了
-            return (int)GET_RESULT_OK;
+            return GET_RESULT_OK;
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace RDVRTool
             int[] optionParam = new int[] { nUnitID };
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
 
-            if (localResult.ErrorCode != (int)GET_RESULT_OK)
+            if (localResult.ErrorCode != GET_RESULT_OK)
             {
                 strErrMessage = "GetRedundantStatus:GetRedundantCIF err";              
                 return -1;
@@ -365,7 +365,7 @@ namespace RDVRTool
             }
 
             // 正常取得終了
-            return (int)GET_RESULT_OK;
+            return GET_RESULT_OK;
         }
 
         /// <summary>
@@ -381,12 +381,12 @@ namespace RDVRTool
 
             // 種別情報
             RClientIF.TLV_TYPE eReqServerType = RClientIF.TLV_TYPE.SwitchOverLog;
-            // FINISH_PERSENT (100) is sent as the only option value of the switchover-log request.
-            int[] optionParam = new int[] { FINISH_PERSENT };
+            // FINISH_PERCENT (100) is sent as the only option value of the switchover-log request.
+            int[] optionParam = new int[] { FINISH_PERCENT };
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
 
 
-            if (localResult.ErrorCode != (int)GET_RESULT_OK)
+            if (localResult.ErrorCode != GET_RESULT_OK)
             {
                
                 strErrMessage = "GetSwitchLog:GetRedundantCIF err";
@@ -452,7 +452,7 @@ namespace RDVRTool
             }
 
             // 正常取得終了
-            return (int)GET_RESULT_OK;
+            return GET_RESULT_OK;
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace RDVRTool
         {
             int iRet = 0;
             StreamWriter sw = null;
-            Encoding sjisEnc = null;
+            Encoding unicodeEnc = null;
 
 
             try
@@ -493,17 +493,17 @@ namespace RDVRTool
                             }
 
                             // ファイル保存
-                            sjisEnc = new UnicodeEncoding(false, false);
+                            unicodeEnc = new UnicodeEncoding(false, false);
                             // Creates the xml folder on first use; does nothing if it already
                             // exists.
                             System.IO.Directory.CreateDirectory(path);
                             // false overwrites any earlier file of the same name, so each file
                             // holds only the latest reply.
-                            sw = new System.IO.StreamWriter(path + fname, false, sjisEnc);
+                            sw = new System.IO.StreamWriter(path + fname, false, unicodeEnc);
                             sw.Write(WriteData);
                             // If Write throws, the catch below closes the writer.
                             sw.Close();
-                            sjisEnc = null;
+                            unicodeEnc = null;
                             sw = null;
                         }
                     }
@@ -511,14 +511,14 @@ namespace RDVRTool
             }
             catch (UnauthorizedAccessException)
             {
-                sjisEnc = null;
+                unicodeEnc = null;
                 sw = null;
                 return -1;
             }
             catch (Exception)
             {
                 // ファイル保存失敗
-                sjisEnc = null;
+                unicodeEnc = null;
                 if (sw != null)
                 {
                     // Close releases the file even when its flush fails again.
@@ -559,7 +559,7 @@ namespace RDVRTool
             localResult = m_cClientIF.GetRedundantCIF(eReqServerType, optionParam);
        
 
-            if (localResult.ErrorCode != (int)GET_RESULT_OK)
+            if (localResult.ErrorCode != GET_RESULT_OK)
             {
             
                 strErrMessage = "GetUnitInfo:GetRedundantCIF err";
@@ -621,7 +621,7 @@ namespace RDVRTool
             }
 
             // 正常取得終了
-            return (int)GET_RESULT_OK;
+            return GET_RESULT_OK;
         }
     }
 }
