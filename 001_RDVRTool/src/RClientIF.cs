@@ -513,39 +513,39 @@ namespace RDVRTool
 
             resStr = null;
 
-            StreamReader sw = null;
+            StreamReader sr = null;
 
             try
             {
-                sw = new StreamReader(fname, Encoding.GetEncoding("utf-8"));
+                sr = new StreamReader(fname, Encoding.GetEncoding("utf-8"));
 
                 string buf;
-                while ((buf = sw.ReadLine()) != null)
+                while ((buf = sr.ReadLine()) != null)
                 {
                     resStr += buf;
                     resStr += "\r\n";              // 改行用に足す
                 }
 
-                sw.Close();
-                sw = null;
+                sr.Close();
+                sr = null;
             }
             catch (FileNotFoundException fex)       // ファイル読めない
             {
-                sw = null;
+                sr = null;
                 this.strErrMessage += fex.Message;
                 resStr = null;
                 eRet = RTN_CODE.filenotfound;
             }
             catch (NotSupportedException nex)
             {
-                sw = null;
+                sr = null;
                 this.strErrMessage += nex.Message;
                 resStr = null;
                 eRet = RTN_CODE.paramerr;
             }
             catch (Exception ex)
             {
-                sw = null;
+                sr = null;
                 this.strErrMessage += ex.Message;
                 resStr = null;
                 eRet = RTN_CODE.paramerr;
