@@ -206,7 +206,7 @@ namespace Tests
 
                 Dialogs.Answer<formMoreInfo>(dlg =>
                 {
-                    Assert.Equal(main.wordDictionary[32], dlg.Text);
+                    Assert.Equal(main.wordDictionary[(int)WORDKEY.MOREINFO_TITLE], dlg.Text);
                     Assert.True(dlg.grpMainNDR.Visible);
                     Assert.Equal("1", dlg.labMainID.Text);
                     Assert.Equal("OK", dlg.labMainHealth.Text);
@@ -219,7 +219,7 @@ namespace Tests
                     Assert.False(dlg.grpMainNDR.Visible);
                     Assert.Equal("11", dlg.labBackID.Text);
                     Assert.Equal("North backup", dlg.labBackName.Text);
-                    Assert.Equal(main.wordDictionary[41], dlg.labBackNowS.Text);
+                    Assert.Equal(main.wordDictionary[(int)WORDKEY.STANDBY], dlg.labBackNowSt.Text);
                     dlg.btnCancel.PerformClick();
                 }, () => main.btnBackupInfo.PerformClick());
             }
@@ -237,7 +237,7 @@ namespace Tests
                 main.listMain.Items[0].Selected = true;
                 Dialogs.Answer<formMoreInfo>(dlg =>
                 {
-                    Assert.Equal(main.wordDictionary[34], dlg.Text);
+                    Assert.Equal(main.wordDictionary[(int)WORDKEY.SWITCHOVER_TITLE], dlg.Text);
                     dlg.btnOK.PerformClick();
                 }, () => main.btnSwitchOver.PerformClick());
 

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 namespace RDVRTool
 {
     /// <summary>
-    /// Keys of MainForm.wordDictionary. formMoreInfo reads entries 32 to 56 by number.
+    /// Keys of MainForm.wordDictionary. formMoreInfo reads entries 32 to 56.
     /// </summary>
     public enum WORDKEY
     {

@@ -33,7 +33,7 @@ namespace RDVRTool
             this.labMainLabID = new System.Windows.Forms.Label();
             this.grpBackupNDR = new System.Windows.Forms.GroupBox();
             this.labBackChangeSt = new System.Windows.Forms.Label();
-            this.labBackNowS = new System.Windows.Forms.Label();
+            this.labBackNowSt = new System.Windows.Forms.Label();
             this.labBackArrow = new System.Windows.Forms.Label();
             this.labBackLabNowSt = new System.Windows.Forms.Label();
             this.labBackHealth = new System.Windows.Forms.Label();
@@ -198,7 +198,7 @@ namespace RDVRTool
             // grpBackupNDR
             // 
             this.grpBackupNDR.Controls.Add(this.labBackChangeSt);
-            this.grpBackupNDR.Controls.Add(this.labBackNowS);
+            this.grpBackupNDR.Controls.Add(this.labBackNowSt);
             this.grpBackupNDR.Controls.Add(this.labBackArrow);
             this.grpBackupNDR.Controls.Add(this.labBackLabNowSt);
             this.grpBackupNDR.Controls.Add(this.labBackHealth);
@@ -228,15 +228,15 @@ namespace RDVRTool
             this.labBackChangeSt.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.labBackChangeSt.Visible = false;
             // 
-            // labBackNowS
+            // labBackNowSt
             // 
-            this.labBackNowS.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.redundantNDRBindingSource, "strBackupStName", true));
-            this.labBackNowS.Location = new System.Drawing.Point(159, 107);
-            this.labBackNowS.Name = "labBackNowS";
-            this.labBackNowS.Size = new System.Drawing.Size(158, 23);
-            this.labBackNowS.TabIndex = 7;
-            this.labBackNowS.Text = "ACTIVE";
-            this.labBackNowS.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labBackNowSt.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.redundantNDRBindingSource, "strBackupStName", true));
+            this.labBackNowSt.Location = new System.Drawing.Point(159, 107);
+            this.labBackNowSt.Name = "labBackNowSt";
+            this.labBackNowSt.Size = new System.Drawing.Size(158, 23);
+            this.labBackNowSt.TabIndex = 7;
+            this.labBackNowSt.Text = "ACTIVE";
+            this.labBackNowSt.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // labBackArrow
             // 
@@ -401,7 +401,7 @@ namespace RDVRTool
         internal System.Windows.Forms.Label labMainID;
         internal System.Windows.Forms.Label labMainLabID;
         internal System.Windows.Forms.GroupBox grpBackupNDR;
-        internal System.Windows.Forms.Label labBackNowS;
+        internal System.Windows.Forms.Label labBackNowSt;
         internal System.Windows.Forms.Label labBackLabNowSt;
         internal System.Windows.Forms.Label labBackIPA;
         internal System.Windows.Forms.Label labBackLabIPA;

@@ -125,18 +125,18 @@ namespace RDVRTool
 
             try
             {
-                // Status "0" maps to entry 40, and any other value, null included, maps to 41. The
-                // change name is always the opposite entry, which is the role shown after a
+                // Status "0" maps to ACTIVE, and any other value, null included, maps to STANDBY.
+                // The change name is always the opposite word, which is the role shown after a
                 // switch-over.
-                _data.strMainStName = (_data.strMainStatus == "0") ? m_mainForm.wordDictionary[40] : m_mainForm.wordDictionary[41];                          /*ACTIVE STANDBY*/
-                _data.strMainChangeName = (_data.strMainStatus == "0") ? m_mainForm.wordDictionary[41] : m_mainForm.wordDictionary[40];                      /* STANDBY  ACTIVE*/
-                _data.strBackupStName = (_data.strBackupStatus == "0") ? m_mainForm.wordDictionary[40] : m_mainForm.wordDictionary[41];                      /*ACTIVE STANDBY*/
-                _data.strBackupChangeName = (_data.strBackupStatus == "0") ? m_mainForm.wordDictionary[41] : m_mainForm.wordDictionary[40];                  /*STANDBY  ACTIVE*/
-                // The health checks differ. Main shows 55 only for "0", while backup shows 56 only
-                // for "1". An unexpected value such as null therefore shows 56 for main but 55 for
+                _data.strMainStName = (_data.strMainStatus == "0") ? m_mainForm.wordDictionary[(int)WORDKEY.ACTIVE] : m_mainForm.wordDictionary[(int)WORDKEY.STANDBY];                          /*ACTIVE STANDBY*/
+                _data.strMainChangeName = (_data.strMainStatus == "0") ? m_mainForm.wordDictionary[(int)WORDKEY.STANDBY] : m_mainForm.wordDictionary[(int)WORDKEY.ACTIVE];                      /* STANDBY  ACTIVE*/
+                _data.strBackupStName = (_data.strBackupStatus == "0") ? m_mainForm.wordDictionary[(int)WORDKEY.ACTIVE] : m_mainForm.wordDictionary[(int)WORDKEY.STANDBY];                      /*ACTIVE STANDBY*/
+                _data.strBackupChangeName = (_data.strBackupStatus == "0") ? m_mainForm.wordDictionary[(int)WORDKEY.STANDBY] : m_mainForm.wordDictionary[(int)WORDKEY.ACTIVE];                  /*STANDBY  ACTIVE*/
+                // The health checks differ. Main shows OK only for "0", while backup shows NG only
+                // for "1". An unexpected value such as null therefore shows NG for main but OK for
                 // backup.
-                _data.strMainStHealth = (_data.strMainHealth == "0") ? m_mainForm.wordDictionary[55] : m_mainForm.wordDictionary[56];                        /*0ならOK以外NGとおした*/
-                _data.strBackupStHealth = (_data.strBackupHealth == "1") ? m_mainForm.wordDictionary[56] : m_mainForm.wordDictionary[55];                    /*1ならNG以外OKとした*/
+                _data.strMainStHealth = (_data.strMainHealth == "0") ? m_mainForm.wordDictionary[(int)WORDKEY.OK] : m_mainForm.wordDictionary[(int)WORDKEY.NG];                        /*0ならOK以外NGとおした*/
+                _data.strBackupStHealth = (_data.strBackupHealth == "1") ? m_mainForm.wordDictionary[(int)WORDKEY.NG] : m_mainForm.wordDictionary[(int)WORDKEY.OK];                    /*1ならNG以外OKとした*/
             }
             catch (KeyNotFoundException exception)
             {
@@ -184,17 +184,18 @@ namespace RDVRTool
 
             switch (m_nMode)
             {
-                // GetMoreInfo and BackupInfo share title entry 32, and SwitchOver uses 34.
+                // GetMoreInfo and BackupInfo share the title MOREINFO_TITLE, and SwitchOver uses
+                // SWITCHOVER_TITLE.
                 case (int)FormMode.GetMoreInfo:                                               /*Console Get more info*/
-                    this.Text = m_mainForm.wordDictionary[32];
+                    this.Text = m_mainForm.wordDictionary[(int)WORDKEY.MOREINFO_TITLE];
                     break;
 
                 case (int)FormMode.BackupInfo:                                                /*Console Get more info*/
-                    this.Text = m_mainForm.wordDictionary[32];
+                    this.Text = m_mainForm.wordDictionary[(int)WORDKEY.MOREINFO_TITLE];
                     break;
 
                 case (int)FormMode.SwitchOver:
-                    this.Text = m_mainForm.wordDictionary[34];
+                    this.Text = m_mainForm.wordDictionary[(int)WORDKEY.SWITCHOVER_TITLE];
                     break;
 
                 default:
