@@ -31,10 +31,6 @@ namespace RDVRTool
         /// <param name="e"></param>
         private void formAbout_Load(object sender, EventArgs e)
         {
-            string version = Application.ProductVersion;
-            string name = Application.ProductName;
-            string company = Application.CompanyName;
-
             // アセンブリ(exe/dll)を取得
             // 実行ファイルのアセンブリを取得するにはGetEntryAssemblyを使う
             Assembly myAssembly = Assembly.GetEntryAssembly();
