@@ -66,7 +66,7 @@ namespace Tests
             Assert.Equal(0, m_server.Client().GetUnitInfo(ref info, 0, 0));
             Assert.Equal(2, info.Count);
             Assert.Equal("2026/12/01 08:00:00", info[1].strDBUpdateTime);
-            Assert.Equal("2026/11/29 09:00:00", info[1].strMapUpdateTIme);
+            Assert.Equal("2026/11/29 09:00:00", info[1].strMapUpdateTime);
         }
     
         [Fact]

@@ -600,7 +600,7 @@ namespace RDVRTool
                     uinfo.strMainIPA = (string)elem.Attribute("MainIPA");
                     uinfo.strBackupIPA = (string)elem.Attribute("BackupIPA");
                     uinfo.strDBUpdateTime = (string)elem.Attribute("DBUpdateTime");
-                    uinfo.strMapUpdateTIme = (string)elem.Attribute("MapUpdateTime");
+                    uinfo.strMapUpdateTime = (string)elem.Attribute("MapUpdateTime");
                     uinfo.strGDBUpdateTime = (string)elem.Attribute("GDBUpdateTime");
 
                     listUinfo.Add(uinfo);

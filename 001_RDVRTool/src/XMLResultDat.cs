@@ -99,7 +99,7 @@ namespace RDVRTool
         /// log-view value, so the port and the log-view setting are written together.
         /// </summary>
         public const ulong FLAG_LOGVISIBLE = 0x0000000010;
-        public const string LOG_VISBLE = "LogView visible";
+        public const string LOG_VISIBLE = "LogView visible";
 
         public const int DEF_LOG_VISIBLE = 0;
         public static int DEF_LANGUAGE_KEY = (int)lang_id.English;
@@ -194,13 +194,13 @@ namespace RDVRTool
             }
 
 
-            if (viewKey.GetValue(LOG_VISBLE) == null)
+            if (viewKey.GetValue(LOG_VISIBLE) == null)
             {
-                viewKey.SetValue(LOG_VISBLE, m_nLogVisible, RegistryValueKind.DWord);
+                viewKey.SetValue(LOG_VISIBLE, m_nLogVisible, RegistryValueKind.DWord);
             }
             else
             {
-                m_nLogVisible = (int)viewKey.GetValue(LOG_VISBLE);
+                m_nLogVisible = (int)viewKey.GetValue(LOG_VISIBLE);
             }
 
             settingKey.Close();
@@ -240,7 +240,7 @@ namespace RDVRTool
             }
             if ((nFlags & FLAG_TARGET_PORT) == FLAG_TARGET_PORT)
             {
-                viewKey.SetValue(LOG_VISBLE, m_nLogVisible, RegistryValueKind.DWord);
+                viewKey.SetValue(LOG_VISIBLE, m_nLogVisible, RegistryValueKind.DWord);
             }
 
             settingKey.Close();
@@ -257,7 +257,7 @@ namespace RDVRTool
         public string strMainIPA { get; set; }
         public string strBackupIPA { get; set; }
         public string strDBUpdateTime { get; set; }
-        public string strMapUpdateTIme { get; set; }
+        public string strMapUpdateTime { get; set; }
         public string strGDBUpdateTime { get; set; }
     }
 
