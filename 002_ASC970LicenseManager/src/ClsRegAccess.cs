@@ -96,7 +96,7 @@ namespace ASC970LicenseManager
             get { return 1280; }
         }
 
-        public static int Fix_16_9_Res_Heigt
+        public static int Fix_16_9_Res_Height
         {
             get { return 1080; }
         }

@@ -288,7 +288,7 @@ namespace ASC970LicenseManager
 		
 		#endregion
 		
-		#region MIIDLE_FUNCTION_COMMON_PROCESS
+		#region MIDDLE_FUNCTION_COMMON_PROCESS
 		
 		private void btnAdd_Click(object sender, RoutedEventArgs e)
 		{
