@@ -165,7 +165,7 @@ namespace RDVRTool
                     // These two types read parameters[0] as a unit id in 0..64; calling them
                     // with no parameters throws IndexOutOfRangeException instead of returning
                     // paramerr.
-                    if ((parameters[0] < 0) || (UNITID_MAX < parameters[0]))
+                    if ((parameters[0] < UNITID_MIN) || (UNITID_MAX < parameters[0]))
                     {
                         resdata.ErrorCode = (int)RTN_CODE.paramerr;
                         return (resdata);
